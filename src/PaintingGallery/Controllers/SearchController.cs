@@ -1,0 +1,38 @@
+using PaintingGallery.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+
+namespace PaintingGallery.Controllers
+{
+    public class SearchController : Controller
+    {
+        //
+        // GET: /Search/
+
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        [HttpPost]
+        public JsonResult Searching(string key)
+        {
+            Database1Entities1 db = new Database1Entities1();
+
+           List<Image> obj= db.Images.Where(x => x.PName.Equals(key)).ToList();
+            string ss = "";
+            foreach(Image I in obj)
+            {
+                ss += "<form method='post' action='/ImageView/Index/"+ I.Id +"'> <input type='image' src='" + I.PUrl + "' class='img1' /> </form>";
+                ss+="<h3>  "+I.PName+"</h3>";
+            }
+            return Json(ss, JsonRequestBehavior.DenyGet);
+
+        }
+
+
+    }
+}

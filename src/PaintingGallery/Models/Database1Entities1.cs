@@ -1,0 +1,21 @@
+namespace PaintingGallery.Models
+{
+    using System.Data.Entity;
+    using System.Data.Entity.Infrastructure;
+    
+    public class Database1Entities1 : DbContext
+    {
+        public Database1Entities1()
+            : base("name=Database1Entities1")
+        {
+        }
+    
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            throw new UnintentionalCodeFirstException();
+        }
+    
+        public virtual DbSet<User> Users { get; set; }
+        public virtual DbSet<Image> Images { get; set; }
+    }
+}
