@@ -67,5 +67,26 @@ namespace PaintingGallery.Controllers
             return View();
         }
 
+        [HttpPost]
+        public ActionResult ProfileUpdate(User u)
+        {
+            User obj;
+            try
+            {
+                string abc = (string)Session["Key"];
+                obj = db.Users.Where(x => x.Username.Equals(abc)).First();
+            }
+            catch
+            {
+                Session.Clear();
+                return RedirectToAction("Index", "Home");
+            }
+
+            obj.FirstName = u.FirstName;
+            obj.Password = u.Password;
+            db.SaveChanges();
+            return RedirectToAction("Profile");
+        }
+
     }
 }
