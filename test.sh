@@ -14,6 +14,8 @@ check() { if grep -q -- "$2" <<< "$3"; then ((pass++)); else ((fail++)); echo "F
 # a request as user $1, with their own cookies, and where it redirects
 as() { curl -s -b $t/c$1 -c $t/c$1 "${@:2}"; }
 to() { as "$@" -o /dev/null -w '%{redirect_url}'; }
+base64 -d > $t/p.png <<< iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==
+echo text > $t/t.txt
 
 check home "Developed by : RALREBEX" "$(as 0 $B/Home/About)"
 check contact "Online Painting Gallery" "$(as 0 $B/Home/Contact)"
@@ -33,5 +35,16 @@ check profile "Username: ann" "$(as 1 $B/UserHome/Profile)"
 check "profile update" "First name: Anna" "$(as 1 -L -d 'FirstName=Anna&Password=pw2' $B/UserHome/ProfileUpdate)"
 check "new password" /UserHome "$(to 2 -d 't1=ann&t2=pw2' $B/SignIn/Sign)"
 check signout "8090/$" "$(to 2 $B/UserHome/SignOut; to 2 $B/UserHome)"
+check "add painting" "painting was added" "$(as 1 -F PUrl=@$t/p.png -F PaintingName=Sunset -F Description=Red -F Price=9 $B/AddGallery/Add)"
+check "add not an image" /UserHome "$(to 1 -F PUrl=@$t/t.txt -F PaintingName=x $B/AddGallery/Add)"
+check "add no file" /UserHome "$(to 1 -F PaintingName=x $B/AddGallery/Add)"
+check "add signed out" "8090/$" "$(to 0 -F PUrl=@$t/p.png $B/AddGallery/Add)"
+img=$(as 0 $B/WorldGallery | grep -o '/img/[^"]*')
+check "picture served" PNG "$(as 0 $B$img | head -c 4)"
+check gallery Sunset "$(as 0 $B/WorldGallery)"
+check "fancy gallery" "$img" "$(as 0 $B/WorldGallery/FancyIndex)"
+check painting "Painter: Anna" "$(as 0 -X POST $B/ImageView/Index/1)"
+check search "$img" "$(as 0 -d key=Sunset $B/Search/Searching)"
+check "search no match" '^""$' "$(as 0 -d key=Moon $B/Search/Searching)"
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]
