@@ -1,5 +1,6 @@
 using PaintingGallery.Models;
 using System;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 
@@ -7,6 +8,12 @@ namespace PaintingGallery.Controllers
 {
     public class AdminController : Controller
     {
+        Database1Entities1 db;
+        public AdminController()
+        {
+            db = new Database1Entities1();
+        }
+
         // GET: Admin
         public ActionResult Index()
         {
@@ -19,16 +26,34 @@ namespace PaintingGallery.Controllers
         public ActionResult ViewAllUsers()
         {
            
-            return View();
+            return View(db.Users.ToList());
         }
         public ActionResult UpdateUser()
         {
             return View();
         }
+        [HttpPost]
+        public ActionResult UpdateUser(User obj)
+        {
+            User u = db.Users.Where(x => x.Username.Equals(obj.Username)).First();
+            u.FirstName = obj.FirstName;
+            u.Password = obj.Password;
+            db.SaveChanges();
+            return RedirectToAction("ViewAllUsers");
+        }
         public ActionResult DeleteUser()
         {
             User obj = new User();
             return View(obj);
+        }
+        [HttpPost]
+        public ActionResult DeleteUser(User obj)
+        {
+            User u = db.Users.Where(x => x.Username.Equals(obj.Username)).First();
+            db.Images.RemoveRange(db.Images.Where(x => x.Uid == u.Id));
+            db.Users.Remove(u);
+            db.SaveChanges();
+            return RedirectToAction("ViewAllUsers");
         }
     }
 }
