@@ -14,6 +14,14 @@ namespace PaintingGallery.Controllers
             db = new Database1Entities1();
         }
 
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (Session["Admin"] == null)
+            {
+                filterContext.Result = RedirectToAction("Index", "Home");
+            }
+        }
+
         // GET: Admin
         public ActionResult Index()
         {
@@ -21,7 +29,8 @@ namespace PaintingGallery.Controllers
         }
         public ActionResult Signout()
         {
-            return RedirectToActionPermanent("Index","Home");
+            Session.Clear();
+            return RedirectToAction("Index","Home");
         }
         public ActionResult ViewAllUsers()
         {

@@ -2,6 +2,7 @@ using PaintingGallery.Models;
 using System;
 using System.Linq;
 using System.Web;
+using System.Web.Configuration;
 using System.Web.Mvc;
 using System.Web.Security;
 
@@ -29,8 +30,9 @@ namespace PaintingGallery.Controllers
             string p = Request["t2"];
             try
             {
-                if(u=="admin@gallery.example" && p=="ADMIN_PASSWORD")
+                if(u==WebConfigurationManager.AppSettings["AdminUser"] && p==WebConfigurationManager.AppSettings["AdminPassword"])
                 {
+                    Session["Admin"] = u;
                     return RedirectToAction("Index", "Admin");
                 }
                 User obj = db.Users.Where(x => x.Username.Equals(u) && x.Password.Equals(p)).First();
