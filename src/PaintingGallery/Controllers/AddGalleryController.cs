@@ -39,7 +39,7 @@ namespace PaintingGallery.Controllers
             if(PUrl!=null && IsImage(PUrl))
             {
                 var fileName = Path.GetFileName(PUrl.FileName);
-                var stamp = DateTime.Now.ToString("dd-MM-yyyy-hh-mm-ss");
+                var stamp = DateTime.Now.ToString("dd-MM-yyyy-HH-mm-ss");
                 var path = Server.MapPath("/img/" + stamp + fileName);
                 PUrl.SaveAs(path);
 
@@ -80,9 +80,9 @@ namespace PaintingGallery.Controllers
 
         private bool IsImage(HttpPostedFileBase file)
         {
-            if (file.ContentType.Contains("image"))
+            if (!file.ContentType.Contains("image"))
             {
-                return true;
+                return false;
             }
 
             string[] formats = new string[] { ".jpg", ".png", ".gif", ".jpeg" };

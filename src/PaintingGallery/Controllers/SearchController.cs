@@ -26,8 +26,8 @@ namespace PaintingGallery.Controllers
             string ss = "";
             foreach(Image I in obj)
             {
-                ss += "<form method='post' action='/ImageView/Index/"+ I.Id +"'> <input type='image' src='" + I.PUrl + "' class='img1' /> </form>";
-                ss+="<h3>  "+I.PName+"</h3>";
+                ss += "<form method='post' action='/ImageView/Index/"+ I.Id +"'> <input type='image' src='" + HttpUtility.HtmlEncode(I.PUrl) + "' class='img1' /> </form>";
+                ss+="<h3>  "+HttpUtility.HtmlEncode(I.PName)+"</h3>";
             }
             return Json(ss, JsonRequestBehavior.DenyGet);
 
