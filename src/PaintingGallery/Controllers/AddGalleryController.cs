@@ -23,12 +23,12 @@ namespace PaintingGallery.Controllers
 
         public ActionResult Add(HttpPostedFileBase PUrl)
         {
-            string abc;
+            string username;
             User obj;
             try
             {
-                abc = (string)Session["Key"];
-                obj = db.Users.Where(x => x.Username.Equals(abc)).First();
+                username = (string)Session["Key"];
+                obj = db.Users.Where(x => x.Username.Equals(username)).First();
             }
             catch
             {

@@ -21,8 +21,8 @@ namespace PaintingGallery.Controllers
             User obj;
             try
             {
-                string abc = (string)Session["Key"];
-                obj = db.Users.Where(x => x.Username.Equals(abc)).First();
+                string username = (string)Session["Key"];
+                obj = db.Users.Where(x => x.Username.Equals(username)).First();
                
                 ViewBag.name = obj.FirstName;
 
@@ -49,8 +49,8 @@ namespace PaintingGallery.Controllers
             User obj;
             try
             {
-                string abc = (string)Session["Key"];
-                obj = db.Users.Where(x => x.Username.Equals(abc)).First();
+                string username = (string)Session["Key"];
+                obj = db.Users.Where(x => x.Username.Equals(username)).First();
 
             }
             catch
@@ -73,8 +73,8 @@ namespace PaintingGallery.Controllers
             User obj;
             try
             {
-                string abc = (string)Session["Key"];
-                obj = db.Users.Where(x => x.Username.Equals(abc)).First();
+                string username = (string)Session["Key"];
+                obj = db.Users.Where(x => x.Username.Equals(username)).First();
             }
             catch
             {
