@@ -22,14 +22,14 @@ namespace PaintingGallery.Controllers
         {
             Database1Entities1 db = new Database1Entities1();
 
-           List<Image> obj= db.Images.Where(x => x.PName.Equals(key)).ToList();
-            string ss = "";
-            foreach(Image I in obj)
+           List<Image> images= db.Images.Where(x => x.PName.Equals(key)).ToList();
+            string html = "";
+            foreach(Image I in images)
             {
-                ss += "<form method='post' action='/ImageView/Index/"+ I.Id +"'> <input type='image' src='" + HttpUtility.HtmlEncode(I.PUrl) + "' class='img1' /> </form>";
-                ss+="<h3>  "+HttpUtility.HtmlEncode(I.PName)+"</h3>";
+                html += "<form method='post' action='/ImageView/Index/"+ I.Id +"'> <input type='image' src='" + HttpUtility.HtmlEncode(I.PUrl) + "' class='img1' /> </form>";
+                html+="<h3>  "+HttpUtility.HtmlEncode(I.PName)+"</h3>";
             }
-            return Json(ss, JsonRequestBehavior.DenyGet);
+            return Json(html, JsonRequestBehavior.DenyGet);
 
         }
 
