@@ -23,8 +23,8 @@ namespace PaintingGallery.Controllers
             User obj = db.Users.Where(x => x.Id == image.Uid).First();
 
             Data D = new Data();
-            D.I = image;
-            D.obj = obj;
+            D.Image = image;
+            D.User = obj;
             
             return View(D);
         }

@@ -4,7 +4,7 @@ namespace PaintingGallery.Models
 {
     public class Data
     {
-        public User obj { get; set; }
-        public Image I { get; set; }
+        public User User { get; set; }
+        public Image Image { get; set; }
     }
 }
